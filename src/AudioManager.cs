@@ -32,6 +32,7 @@ public static class AudioManager
 			a.Stop();
 			MonoBehaviour.Destroy(a.gameObject);
 		}
+		myAudios.Clear();
 	}
 	
 	/// <summary>
@@ -45,6 +46,7 @@ public static class AudioManager
 
 		GameObject newGo = new GameObject(audio.name);
 		AudioSource s = newGo.AddComponent<AudioSource>();
+		myAudios.Add(s);
 		s.PlayOneShot(audio);
 		InputManager.Instance.DestroyLater(DestroyLater, audio.length, newGo);
 	}
