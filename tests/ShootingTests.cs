@@ -19,6 +19,8 @@ public class ShootingTests
         Assert.Same(red.transform, redArrow.transform.parent);
         Assert.True(redArrow.myParticles.isPlaying);
         Assert.Equal("loveTextureQ", redArrow.myParticles.renderer.material.name);
+        redArrow.SetParticle(6);
+        Assert.Equal("loveTextureQ", redArrow.myParticles.renderer.material.name);
 
         // A blue arrow into the red shopper itself pairs nobody; the red one waits for its partner.
         Round.ClickOn(red);
