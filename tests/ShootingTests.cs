@@ -60,7 +60,7 @@ public class ShootingTests
         float highest = 0;
         Round.WaitUntil(() =>
         {
-            highest = Mathf.Clamp(shoppers[1].transform.position.y, highest, 1000);
+            highest = System.Math.Max(shoppers[1].transform.position.y, highest);
             return InputManager.Targets.Count == 0;
         }, 30);
         Assert.Empty(InputManager.Targets);

@@ -63,12 +63,8 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : Component
         {
             T found = GetComponent<T>();
-            foreach (Transform child in transform.children)
-            {
-                if (found != null)
-                    break;
-                found = child.gameObject.GetComponentInChildren<T>();
-            }
+            for (int i = 0; found == null && i < transform.children.Count; i++)
+                found = transform.children[i].gameObject.GetComponentInChildren<T>();
             return found;
         }
 

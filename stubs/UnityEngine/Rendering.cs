@@ -2,6 +2,7 @@
 // particles and text meshes, kept as plain data since the stand-in draws no pixels; and the camera,
 // one view straight down on the 20 by 20 floor.
 using System;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -110,7 +111,7 @@ namespace UnityEngine
         /// <summary>The first camera on an active object of the scene.</summary>
         public static Camera main
         {
-            get { return Host.Active<Camera>().Find(c => true); }
+            get { return Host.Active<Camera>().FirstOrDefault(); }
         }
 
         /// <summary>A screen pixel (origin bottom-left) maps linearly to world x and z; z of the
