@@ -29,6 +29,9 @@ public static class AudioManager
 	{
 		foreach(AudioSource a in myAudios)
 		{
+			// A source whose clip has ended is already destroyed.
+			if(a == null)
+				continue;
 			a.Stop();
 			MonoBehaviour.Destroy(a.gameObject);
 		}

@@ -142,6 +142,7 @@ public class Target : MonoBehaviour
             if (connectedGuy.transform.position.y > 2)
             {
                 StartFlying();
+                return;
             }
         }
         if (dest.magnitude < threshold)
@@ -257,6 +258,7 @@ public class Target : MonoBehaviour
             if (connectedGuy.transform.position.y > 2)
             {
                 StartFlying();
+                return;
             }
         }
         currentIdleTimer -= Time.deltaTime;

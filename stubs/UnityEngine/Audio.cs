@@ -25,8 +25,11 @@ namespace UnityEngine
             endsAt = MathF.Max(endsAt, Time.time + clip.length);
         }
 
+        /// <summary>As in the engine, a destroyed source can't be stopped.</summary>
         public void Stop()
         {
+            if (destroyed)
+                throw new InvalidOperationException("The AudioSource has been destroyed but is still being accessed.");
             endsAt = -1;
         }
     }
