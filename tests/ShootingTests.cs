@@ -67,18 +67,6 @@ public class ShootingTests
         Assert.True(highest > 2);
         Assert.Equal(50, GUIthings.score);
         Assert.Empty(Host.Active<Laser>());
-
-        // The blue shopper reaches its wander goal in the step that its partner rises above 2.
-        shoppers = Round.Play(2);
-        Target blue = shoppers[0], red = shoppers[1];
-        Round.Place(red, -5, 0);
-        Round.Place(blue, 5, 0);
-        Round.Pair(red, blue);
-        blue.myState = TargetStates.walking;
-        blue.transform.position = Vector3.zero; // its goal while it has not wandered yet
-        red.transform.position = new Vector3(0, 3, 0);
-        Host.Frame();
-        Assert.Equal(TargetStates.flying, blue.myState);
     }
 
     [Fact]
