@@ -217,17 +217,16 @@ public class InputManager : MonoBehaviour {
 
     void CheckTargets()
     {
-        Vector3 mousePose = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        Ray mousePosOnScreen = Camera.main.ScreenPointToRay(Input.mousePosition);
+        Ray clickRay = Camera.main.ScreenPointToRay(Input.mousePosition);
 
         // Update already checked this button; it is checked again here.
         if (Input.GetButtonDown("Fire1"))
         {
             RaycastHit hit;
 
-            if (Physics.Raycast(mousePosOnScreen, out hit, Mathf.Infinity))
+            if (Physics.Raycast(clickRay, out hit, Mathf.Infinity))
             {
-                Debug.DrawLine(mousePosOnScreen.origin, hit.point);
+                Debug.DrawLine(clickRay.origin, hit.point);
                 Target hitTarget = hit.transform.gameObject.GetComponent<Target>();
                 if (hitTarget != null) 
                 {
