@@ -15,8 +15,8 @@ public class Laser : MonoBehaviour {
     public static void Connect(Target firstTarget, Target secondTarget, GameObject prefab)
     {
         GameObject laser = Instantiate(prefab) as GameObject;
-        Laser laze = laser.GetComponent<Laser>();
-        laze.Pair(firstTarget, secondTarget);
+        Laser newLaser = laser.GetComponent<Laser>();
+        newLaser.Pair(firstTarget, secondTarget);
     }
 
     public void Pair(Target firstTarget, Target secondTarget)
