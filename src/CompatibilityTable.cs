@@ -740,11 +740,11 @@ public static class CompatibilityTable
 	}	
 	
 	/// <summary>
-	/// For example l1=3, l2=2 gives key 23, which is level 4. A pair outside 1 to 10, other than 0
-	/// and 0, throws KeyNotFoundException.
+	/// For example first=3, second=2 gives key 23, which is level 4. A pair outside 1 to 10, other
+	/// than 0 and 0, throws KeyNotFoundException.
 	/// </summary>
-	public static int GetScore(int l1, int l2)
-	{	int lookup = l2 * 10 + l1;
+	public static int GetScore(int first, int second)
+	{	int lookup = second * 10 + first;
 		return scoreTable[lookup];
 	}
 	
@@ -770,84 +770,84 @@ public static class CompatibilityTable
 		
 		
 		// LEVEL 5 SUCCESS DIALOGUE - each score has several possible responses
-		Dictionary<int,string[]> tempDict2 = new Dictionary<int, string[]>();
-		tempDict2.Add(1, new string[]{
+		Dictionary<int,string[]> levelLines = new Dictionary<int, string[]>();
+		levelLines.Add(1, new string[]{
 			""+"We should totally buy matching hiking boots!  <3",
 			""+"Come to my tent later!  <3",
 			""+"Let's go take a long walk on the beach.  Really!  <3"
 		});
-		tempDict2.Add(2, new string[]{
+		levelLines.Add(2, new string[]{
 			""+"Score!  <3",
 			""+"Stop at third base?  Never!  <3",
 			""+"You and I are a dream team!  <3"
 		});
-		tempDict2.Add(3, new string[]{ 
+		levelLines.Add(3, new string[]{ 
 			""+"30 minutes of sex burns 85 calories!  <3",
 			""+"Let's go grab some quinoa at the vegan place!  <3"
 		}); 
-		tempDict2.Add(4, new string[]{
+		levelLines.Add(4, new string[]{
 			""+"You're the best achievement reward ever!  <3", 
 			""+"Good game!  <3"
 		});
-		tempDict2.Add(5, new string[]{ 
+		levelLines.Add(5, new string[]{ 
 			""+"Of course you can drive the tank!  <3",
 			""+"You're my healer, baby.  <3",
 			""+"Your avatar is beautiful.  It looks just like you!  <3"
 		});
-		tempDict2.Add(6, new string[]{ 
+		levelLines.Add(6, new string[]{ 
 			""+"You're my favorite character!  <3",
 			""+"We should book a room for DweebCon now!  <3"
 		});
-		tempDict2.Add(7, new string[]{
+		levelLines.Add(7, new string[]{
 			""+"It's time for our love scene!  <3",
 		    ""+"Let's go see a blockbuster and make out the whole time!  <3",
 			""+"Your authenticity is delightful!  <3"
 		});
-		tempDict2.Add(8, new string[]{ 
+		levelLines.Add(8, new string[]{ 
 			""+"Your voice is music to my ears.  <3",
 			""+"I'll totally promote your EP.  <3"
 		});
-		tempDict2.Add(9, new string[]{
+		levelLines.Add(9, new string[]{
 			""+"Can I call you my truffle?  Truffly wuffly wuff...  <3",
 			""+"You're sweeter than pure, raw varietal honey!  <3"
 		});
-		tempDict2.Add(10, new string[]{
+		levelLines.Add(10, new string[]{
 			""+"What's cookin', good lookin'?  <3",
 			""+"I can't wait to take Arabic cooking classes with you!  <3"
 		});
 		// The level 5 inner dictionary is keyed by interest 1 to 10, which matches the table
 		// argument of GetConnectionText.
-		_connectionTable.Add(5,new Dictionary<int, string[]>(tempDict2));
+		_connectionTable.Add(5,new Dictionary<int, string[]>(levelLines));
 		
 		// Level 4 Result - 1 possible response
-		tempDict2 = new Dictionary<int, string[]>();
-		tempDict2.Add(0,new string[]{ 
+		levelLines = new Dictionary<int, string[]>();
+		levelLines.Add(0,new string[]{ 
 			""+"You're the one for me [this week]!"
 		});
-		_connectionTable.Add(4, new Dictionary<int, string[]>(tempDict2));
+		_connectionTable.Add(4, new Dictionary<int, string[]>(levelLines));
 		
 		// Level 3 Result - 2 possible responses
-		tempDict2 = new Dictionary<int, string[]>();
-		tempDict2.Add(0,new string[]{ 
+		levelLines = new Dictionary<int, string[]>();
+		levelLines.Add(0,new string[]{ 
 			""+"I love you, but I'm not IN love with you...",
 			""+"I should warn you that I need a lot of space..."
 		});
-		_connectionTable.Add(3,new Dictionary<int, string[]>(tempDict2));
+		_connectionTable.Add(3,new Dictionary<int, string[]>(levelLines));
 		
 		// Level 2 Result - one response.
-		tempDict2 = new Dictionary<int, string[]>();
-		tempDict2.Add(0,new string[]{ 
+		levelLines = new Dictionary<int, string[]>();
+		levelLines.Add(0,new string[]{ 
 			""+"I like you, but there's just no chemistry..."
 		});
-		_connectionTable.Add(2,new Dictionary<int, string[]>(tempDict2));
+		_connectionTable.Add(2,new Dictionary<int, string[]>(levelLines));
 		
 		// Level 1 Result - Two options
-		tempDict2 = new Dictionary<int, string[]>();
-		tempDict2.Add(0,new string[]{ 
+		levelLines = new Dictionary<int, string[]>();
+		levelLines.Add(0,new string[]{ 
 			""+"I just can't stay away from you... but I really should.",
 			""+"Relationships are bogus anyway!"
 		});
-		_connectionTable.Add(1,new Dictionary<int, string[]>(tempDict2));
+		_connectionTable.Add(1,new Dictionary<int, string[]>(levelLines));
 	
 
 		
